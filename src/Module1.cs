@@ -21,12 +21,6 @@ public static extern unsafe void LockitRelease(std._Lockit* _this);
 public static extern unsafe std._Lockit* LockitAcquire(std._Lockit* _this, int kind);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe void delete(void* _M_data);
-
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe void* @new(uint size);
-
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 public static extern unsafe void StringLengthError(std._String_base* _this);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -53,31 +47,11 @@ public static extern unsafe void StringRangeError(std._String_base* _this);
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 public static extern unsafe void ExceptionDestroy(exception* _this);
 
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe void DeleteArray(void* buffer);
-
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
 public static extern unsafe exception* ExceptionCopy(exception* _this, exception* source);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
 public static extern unsafe exception* ExceptionCreate(exception* _this);
-
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-[return: MarshalAs(UnmanagedType.U1)]
-public static extern unsafe bool GetInputDevices(portaudio.PortAudio* portAudio, int hostApi, std.DeviceInfoVector* devices);
-
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe portaudio.PortAudio* GetPortAudio();
-
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-[return: MarshalAs(UnmanagedType.U1)]
-public static extern unsafe bool GetOutputDevices(portaudio.PortAudio* portAudio, int hostApi, std.DeviceInfoVector* devices);
-
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe int MultiByteToWideChar(uint codePage, uint flags, sbyte* multiByteText, int multiByteCount, char* wideText, int wideCount);
-
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe void* NewArray(uint size);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 public static extern unsafe int WideCharToMultiByte(uint codePage, uint flags, char* wideText, int wideCount, sbyte* multiByteText, int multiByteCount, sbyte* defaultChar, int* usedDefaultChar);
@@ -170,18 +144,6 @@ public static extern unsafe bool IsReceivingFromOtherUserMessages(ClientNode* ar
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 public static extern unsafe void SetAudioBufferSize(ClientNode* arg_0, int nSizeMSec);
-
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe HotKey* CreateHotKey(HotKeyListener* _listener);
-
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe void RegisterHotKey(HotKey* _this, int nHotKeyID, int nVirtKey1, int nVirtKey2, int nVirtKey3, int nVirtKey4, uint nVirtKey5);
-
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe void UnregisterHotKey(HotKey* _this, int nHotKeyID);
-
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-public static extern unsafe ClientNode* CreateClientNode(ClientNode* r, ACE_Reactor* reactor, TeamTalkListener* listener);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 public static extern unsafe int InstallHook(HINSTANCE__* arg_0);
@@ -316,13 +278,40 @@ public static extern unsafe void SetUserComment(ClientNode* arg_0, int nUserID, 
 public static extern unsafe void SetAvatar(ClientNode* arg_0, std.basic_string* arg_1);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe int PostMessageA(HWND__* arg_0, uint arg_1, uint arg_2, int arg_3);
-
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe int SendMessageA(HWND__* arg_0, uint arg_1, uint arg_2, int arg_3);
-
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 public static extern unsafe int SendWindowMessage(void* windowHandle, uint message, void* windowParameter);
+
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+public static extern void kg(int arg_0);
+
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+public static extern unsafe std.basic_string* km(std.basic_string* arg_0, std.basic_string* arg_1, uint arg_2, uint arg_3);
+
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+public static extern unsafe std.basic_string* km(std.basic_string* arg_0, sbyte* arg_1, uint arg_2);
+
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+public static extern unsafe void mc(std.TextMessageVector* arg_0);
+
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+public static extern unsafe void me(std.UserVector* arg_0);
+
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+public static extern unsafe void mr(ChannelPtr* arg_0, ChannelPtr* arg_1, std.ChannelAllocator* arg_2, std._Nonscalar_ptr_iterator_tag arg_3);
+
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+public static extern unsafe void mt(UserPtr* arg_0, UserPtr* arg_1, std.UserAllocator* arg_2, std._Nonscalar_ptr_iterator_tag arg_3);
+
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+public static extern unsafe teamtalk.textmessage* mx(std.TextMessageVector.const_iterator arg_0, std.TextMessageVector.const_iterator arg_1, teamtalk.textmessage* arg_2, std.TextMessageAllocator* arg_3, std._Nonscalar_ptr_iterator_tag arg_4);
+
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+public static extern unsafe ChannelPtr* my(std.ChannelVector.const_iterator arg_0, std.ChannelVector.const_iterator arg_1, ChannelPtr* arg_2, std.ChannelAllocator* arg_3, std._Nonscalar_ptr_iterator_tag arg_4);
+
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+public static extern unsafe UserPtr* mz(std.UserVector.const_iterator arg_0, std.UserVector.const_iterator arg_1, UserPtr* arg_2, std.UserAllocator* arg_3, std._Nonscalar_ptr_iterator_tag arg_4);
+
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+public static extern unsafe void lf(teamtalk.textmessage* arg_0);
 #endregion
 
   // Methods

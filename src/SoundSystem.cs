@@ -105,6 +105,38 @@ namespace teamtalkclient
 		}
 
 		/// <summary>
+		/// Empties both lists, refills them with the host's devices from the sound system and
+		/// remembers the host.
+		/// </summary>
+		private unsafe void LoadDevices(SoundHost soundsystem)
+		{
+			m_outputList.Clear();
+			m_inputList.Clear();
+			portaudio.PortAudio* portAudio = Module1.GetPortAudio();
+			std.DeviceInfoVector devices = new std.DeviceInfoVector();
+			if(Module1.GetOutputDevices(portAudio, (int)soundsystem, &devices))
+				AddDevices(m_outputList, &devices);
+			if(Module1.GetInputDevices(portAudio, (int)soundsystem, &devices))
+				AddDevices(m_inputList, &devices);
+			m_soundhost = soundsystem;
+		}
+
+		/// <summary>
+		/// Adds the devices of the vector to the list in order, then destroys the vector. An entry is
+		/// 36 bytes: the name string at 0, the device ID at 28 and the 3D flag at 32.
+		/// </summary>
+		private static unsafe void AddDevices(ArrayList list, std.DeviceInfoVector* devices)
+		{
+			byte* first = (byte*)(uint)*(int*)((byte*)devices + 4);
+			for(uint i = 0; i < Module1.DeviceListSize(devices); i++)
+			{
+				byte* device = first + i * 36;
+				list.Add(new DeviceInfo(Module1.UTF8ToManaged((std.basic_string*)device), *(int*)(device + 28), *(device + 32) != 0));
+			}
+			Module1.DestroyDeviceList(devices);
+		}
+
+		/// <summary>
 		/// Both lists hold DeviceInfo objects. The Get methods cast with "as", so any other element
 		/// type comes back as null.
 		/// </summary>

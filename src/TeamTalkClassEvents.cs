@@ -9,7 +9,7 @@ namespace teamtalkclient
 	/// <summary>
 	/// Signature of a message filter: returns true when the message was consumed.
 	/// </summary>
-	public delegate bool HandleEvent(ref Message msg);
+	public delegate bool HandleEvent(ref System.Windows.Forms.Message msg);
 	/// <summary>
 	/// bActive is true when the hotkey message's LParam was 1.
 	/// </summary>

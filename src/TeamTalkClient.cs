@@ -51,6 +51,24 @@ namespace teamtalkclient
 		public event HotKeyEventHandler OnHotKeyToggle;
 
 		/// <summary>
+		/// Creates the FakeWindow that receives the engine's notifications, the listener that holds
+		/// its handle, and the client node. Callers take the client from Instance().
+		/// </summary>
+		protected TeamTalkClient()
+		{
+			m_pFakeWindow = new FakeWindow();
+			m_pFakeWindow.OnEventOccured += new HandleEvent(HandleMessage);
+			// Module1's callbacks read the window handle at offset 8 of the listener, and the hot key
+			// ones at offset 4.
+			m_pListener = (TeamTalk*)Module1.@new((uint)sizeof(TeamTalk));
+			int window = m_pFakeWindow.Handle.ToInt32();
+			*(int*)((byte*)m_pListener + 4) = window;
+			*(int*)((byte*)m_pListener + 8) = window;
+			m_pClientNode = Module1.CreateClientNode((teamtalk.client.ClientNode*)Module1.@new((uint)sizeof(teamtalk.client.ClientNode)),
+				null, (TeamTalkListener*)m_pListener);
+		}
+
+		/// <summary>
 		/// Lazily creates the single shared instance. The check and assignment are not locked, so
 		/// two threads calling this at once could each construct an instance.
 		/// </summary>
@@ -331,16 +349,16 @@ namespace teamtalkclient
 		/// </summary>
 		public void RegisterHotKey(int nHotKeyID, bool bCtrl, bool bAlt, bool bShift, bool bWin, int nVK)
 		{
-			NativeMethods.RegisterHotKey(NativeMethods.GetHotKeyWindow(0), nHotKeyID,
+			Module1.RegisterHotKey(Module1.GetHotKeyWindow(0), nHotKeyID,
 				bCtrl ? 1 : 0, bAlt ? 1 : 0, bShift ? 1 : 0, bWin ? 1 : 0, (uint)nVK);
 		}
 
 		public void UnregisterHotKey(int nHotKeyID)
 		{
-			NativeMethods.UnregisterHotKey(NativeMethods.GetHotKeyWindow(0), nHotKeyID);
+			Module1.UnregisterHotKey(Module1.GetHotKeyWindow(0), nHotKeyID);
 		}
 
-		private bool HandleMessage(ref Message msg)
+		private bool HandleMessage(ref System.Windows.Forms.Message msg)
 		{
 			// Each offset must match the order the client node posts in; a message outside these
 			// offsets returns false so the caller can pass it on to default handling.
