@@ -778,7 +778,7 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
     uint window = (uint)*(int*)((byte*)listener + 8);
     if (window != 0u)
     {
-      PostMessageA((HWND__*)window, 1480u, (uint)nUserID, 0);
+      PostMessageA((HWND__*)window, 1481u, (uint)nUserID, 0);
     }
   }
 
@@ -789,7 +789,7 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
     {
       // This one is sent, so the engine thread blocks until the window has handled the update;
       // that keeps the user's data stable while the window reads it.
-      SendMessageA((HWND__*)window, 1481u, (uint)nUserID, 0);
+      SendMessageA((HWND__*)window, 1480u, (uint)nUserID, 0);
     }
   }
 
@@ -847,7 +847,7 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
     uint window = (uint)*(int*)((byte*)listener + 8);
     if (window != 0u)
     {
-      PostMessageA((HWND__*)window, 1487u, 0u, 0);
+      PostMessageA((HWND__*)window, 1488u, 0u, 0);
     }
   }
 
@@ -856,7 +856,7 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
     uint window = (uint)*(int*)((byte*)listener + 8);
     if (window != 0u)
     {
-      PostMessageA((HWND__*)window, 1488u, 0u, 0);
+      PostMessageA((HWND__*)window, 1487u, 0u, 0);
     }
   }
 
@@ -874,7 +874,7 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
     uint window = (uint)*(int*)((byte*)listener + 8);
     if (window != 0u)
     {
-      PostMessageA((HWND__*)window, 1491u, (uint)nUserID, 0);
+      PostMessageA((HWND__*)window, 1480u, (uint)nUserID, 0);
     }
   }
 
@@ -883,7 +883,7 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
     uint window = (uint)*(int*)((byte*)listener + 8);
     if (window != 0u)
     {
-      PostMessageA((HWND__*)window, 1492u, (uint)nUserID, 0);
+      PostMessageA((HWND__*)window, 1480u, (uint)nUserID, 0);
     }
   }
 
@@ -892,7 +892,7 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
     uint window = (uint)*(int*)((byte*)listener + 8);
     if (window != 0u)
     {
-      PostMessageA((HWND__*)window, 1493u, (uint)nUserID, 0);
+      PostMessageA((HWND__*)window, 1491u, (uint)nUserID, 0);
     }
   }
 
