@@ -1,5 +1,5 @@
 // A caller of the client library: takes the client, prints its events, sets and reads back a few
-// settings, lists the sound devices, pumps messages for a moment and shuts down.
+// settings, lists the sound devices, registers a hot key, pumps messages for a moment and shuts down.
 using System;
 using System.Threading;
 using System.Windows.Forms;
@@ -14,6 +14,7 @@ static class Program
 		client.OnConnectionLost += () => Console.WriteLine("event: connection lost");
 		client.OnAddUser += id => Console.WriteLine("event: user " + id + " logged in");
 		client.OnRemoveUser += id => Console.WriteLine("event: user " + id + " logged out");
+		client.OnHotKeyToggle += (id, active) => Console.WriteLine("event: hot key " + id + (active ? " down" : " up"));
 
 		Console.WriteLine("sound initialised: " + client.IsSoundInitialized());
 		client.SetMasterVolume(200);
@@ -33,12 +34,15 @@ static class Program
 				Print(host, "output", sound.GetOutputDevice(host, i));
 		}
 
+		client.RegisterHotKey(1, true, false, false, false, 0x74);
+		Console.WriteLine("hot key 1 registered: Ctrl+F5");
 		DateTime end = DateTime.Now.AddSeconds(1);
 		while (DateTime.Now < end)
 		{
 			Application.DoEvents();
 			Thread.Sleep(50);
 		}
+		client.UnregisterHotKey(1);
 		client.Shutdown();
 		Console.WriteLine("shut down; sound initialised: " + client.IsSoundInitialized());
 	}

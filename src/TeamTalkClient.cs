@@ -52,7 +52,7 @@ namespace teamtalkclient
 
 		/// <summary>
 		/// Creates the FakeWindow that receives the engine's notifications, the listener that holds
-		/// its handle, and the client node. Callers take the client from Instance().
+		/// its handle, the client node and the hot key object. Callers take the client from Instance().
 		/// </summary>
 		protected TeamTalkClient()
 		{
@@ -66,6 +66,7 @@ namespace teamtalkclient
 			*(int*)((byte*)m_pListener + 8) = window;
 			m_pClientNode = Module1.CreateClientNode((teamtalk.client.ClientNode*)Module1.@new((uint)sizeof(teamtalk.client.ClientNode)),
 				null, (TeamTalkListener*)m_pListener);
+			Module1.CreateHotKey((HotKeyListener*)m_pListener);
 		}
 
 		/// <summary>
