@@ -1,6 +1,7 @@
 // Stand-in for the C runtime heap that the native module links in. Module1 keeps pointers in 32-bit
-// fields, as the 32-bit engine does, so each block is a mapping of its own below 2 GiB (MAP_32BIT),
-// with the mapping's length kept in the 8 bytes before the block.
+// fields, as the 32-bit engine does, so each block is a mapping of its own below 2 GiB, asked for at a
+// free address from 0x10000000 on (an address hint, honoured on x86-64 and arm64 alike), with the
+// mapping's length kept in the 8 bytes before the block.
 using System;
 using System.Runtime.InteropServices;
 
@@ -12,15 +13,23 @@ unsafe partial class Module1
   [DllImport("libc")]
   private static extern int munmap(IntPtr address, UIntPtr length);
 
+  // The address the next block is asked for at: past the last one, rounded up to 64 KiB.
+  private static long nextBlock = 0x10000000;
+
   public static void* @new(uint size)
   {
     ulong length = size + 8ul;
-    // PROT_READ | PROT_WRITE; MAP_PRIVATE | MAP_ANONYMOUS | MAP_32BIT
-    long block = (long)mmap(IntPtr.Zero, (UIntPtr)length, 3, 0x62, -1, IntPtr.Zero);
-    if (block == -1)
+    // PROT_READ | PROT_WRITE; MAP_PRIVATE | MAP_ANONYMOUS
+    long block = (long)mmap((IntPtr)nextBlock, (UIntPtr)length, 3, 0x22, -1, IntPtr.Zero);
+    if (block != nextBlock || block + (long)length > 0x80000000L)
     {
+      if (block != -1)
+      {
+        munmap((IntPtr)block, (UIntPtr)length);
+      }
       throw new OutOfMemoryException();
     }
+    nextBlock = (block + (long)length + 0xFFFF) & ~0xFFFFL;
     *(ulong*)block = length;
     return (byte*)block + 8;
   }
