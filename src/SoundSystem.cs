@@ -115,23 +115,25 @@ namespace teamtalkclient
 			portaudio.PortAudio* portAudio = Module1.GetPortAudio();
 			std.DeviceInfoVector devices = new std.DeviceInfoVector();
 			if(Module1.GetOutputDevices(portAudio, (int)soundsystem, &devices))
-				AddDevices(m_outputList, &devices);
+				AddDevices(m_outputList, &devices, soundsystem);
 			if(Module1.GetInputDevices(portAudio, (int)soundsystem, &devices))
-				AddDevices(m_inputList, &devices);
+				AddDevices(m_inputList, &devices, soundsystem);
 			m_soundhost = soundsystem;
 		}
 
 		/// <summary>
 		/// Adds the devices of the vector to the list in order, then destroys the vector. An entry is
-		/// 36 bytes: the name string at 0, the device ID at 28 and the 3D flag at 32.
+		/// 36 bytes: the name string at 0, the device ID at 28 and the 3D flag at 32, which is read
+		/// for DirectSound only, as WinMM gives no 3D sound.
 		/// </summary>
-		private static unsafe void AddDevices(ArrayList list, std.DeviceInfoVector* devices)
+		private static unsafe void AddDevices(ArrayList list, std.DeviceInfoVector* devices, SoundHost soundsystem)
 		{
 			byte* first = (byte*)(uint)*(int*)((byte*)devices + 4);
 			for(uint i = 0; i < Module1.DeviceListSize(devices); i++)
 			{
 				byte* device = first + i * 36;
-				list.Add(new DeviceInfo(Module1.UTF8ToManaged((std.basic_string*)device), *(int*)(device + 28), *(device + 32) != 0));
+				list.Add(new DeviceInfo(Module1.UTF8ToManaged((std.basic_string*)device), *(int*)(device + 28),
+					soundsystem == SoundHost.SOUND_DSOUND && *(device + 32) != 0));
 			}
 			Module1.DestroyDeviceList(devices);
 		}

@@ -26,7 +26,7 @@ public class SoundSystemTests
 	public void EachHostGivesItsInputAndOutputDevicesInOrder()
 	{
 		Devices("2\tout\t10\t1\tSpeakers", "1\tin\t21\t0\tLine input of the mixer", "2\tin\t11\t0\tMicrophone",
-			"1\tout\t20\t0\tHaut-parleurs intégrés", "2\tout\t12\t0\tHeadphones");
+			"1\tout\t20\t1\tHaut-parleurs intégrés", "2\tout\t12\t0\tHeadphones");
 		SoundSystem sound = new SoundSystem();
 		Assert.Equal(2, sound.GetOutputDeviceCount(DSOUND));
 		Assert.Equal("Speakers 10 True", Describe(sound.GetOutputDevice(DSOUND, 0)));
