@@ -26,6 +26,12 @@ namespace teamtalkclient
 		{
 			get { return m_nUserID; }
 		}
+		/// <summary>The ID of the channel the text string was sent to.
+		/// </summary>
+		public int ChannelID
+		{
+			get { return m_nChannelID; }
+		}
 		/// <summary>
 		/// The fields are set only in the constructor, so a Message cannot change after it is
 		/// created.
