@@ -53,5 +53,10 @@ public class SoundSystemTests
 		Assert.Equal("Wave out", sound.GetOutputDevice(WINMM, 0).DeviceName);
 		Assert.Equal(0, sound.GetInputDeviceCount(WINMM));
 		Assert.Equal("Monitor", sound.GetOutputDevice(DSOUND, 0).DeviceName);
+
+		// A host with no devices reloads on every call, each time taking memory and freeing it.
+		Devices();
+		for (int i = 0; i < 20000; i++)
+			Assert.Equal(0, sound.GetOutputDeviceCount(WINMM));
 	}
 }
