@@ -281,37 +281,37 @@ public static extern unsafe void SetAvatar(ClientNode* arg_0, std.basic_string* 
 public static extern unsafe int SendWindowMessage(void* windowHandle, uint message, void* windowParameter);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern void kg(int arg_0);
+public static extern void AddFacetReference(int facet);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe std.basic_string* km(std.basic_string* arg_0, std.basic_string* arg_1, uint arg_2, uint arg_3);
+public static extern unsafe std.basic_string* AssignString(std.basic_string* text, std.basic_string* source, uint offset, uint count);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe std.basic_string* km(std.basic_string* arg_0, sbyte* arg_1, uint arg_2);
+public static extern unsafe std.basic_string* AssignString(std.basic_string* text, sbyte* _Ptr, uint length);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe void mc(std.TextMessageVector* arg_0);
+public static extern unsafe void TextMessageLengthError(std.TextMessageVector* messages);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe void me(std.UserVector* arg_0);
+public static extern unsafe void UserLengthError(std.UserVector* users);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe void mr(ChannelPtr* arg_0, ChannelPtr* arg_1, std.ChannelAllocator* arg_2, std._Nonscalar_ptr_iterator_tag arg_3);
+public static extern unsafe void DestroyChannels(ChannelPtr* _First, ChannelPtr* _Last, std.ChannelAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe void mt(UserPtr* arg_0, UserPtr* arg_1, std.UserAllocator* arg_2, std._Nonscalar_ptr_iterator_tag arg_3);
+public static extern unsafe void DestroyUsers(UserPtr* _First, UserPtr* _Last, std.UserAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe teamtalk.textmessage* mx(std.TextMessageVector.const_iterator arg_0, std.TextMessageVector.const_iterator arg_1, teamtalk.textmessage* arg_2, std.TextMessageAllocator* arg_3, std._Nonscalar_ptr_iterator_tag arg_4);
+public static extern unsafe teamtalk.textmessage* UninitializedCopyTextMessages(std.TextMessageVector.const_iterator _First, std.TextMessageVector.const_iterator _Last, teamtalk.textmessage* _Dest, std.TextMessageAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe ChannelPtr* my(std.ChannelVector.const_iterator arg_0, std.ChannelVector.const_iterator arg_1, ChannelPtr* arg_2, std.ChannelAllocator* arg_3, std._Nonscalar_ptr_iterator_tag arg_4);
+public static extern unsafe ChannelPtr* UninitializedCopyChannels(std.ChannelVector.const_iterator _First, std.ChannelVector.const_iterator _Last, ChannelPtr* _Dest, std.ChannelAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe UserPtr* mz(std.UserVector.const_iterator arg_0, std.UserVector.const_iterator arg_1, UserPtr* arg_2, std.UserAllocator* arg_3, std._Nonscalar_ptr_iterator_tag arg_4);
+public static extern unsafe UserPtr* UninitializedCopyUsers(std.UserVector.const_iterator _First, std.UserVector.const_iterator _Last, UserPtr* _Dest, std.UserAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag);
 
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-public static extern unsafe void lf(teamtalk.textmessage* arg_0);
+public static extern unsafe void DestroyTextMessage(teamtalk.textmessage* message);
 #endregion
 
   // Methods
@@ -324,11 +324,11 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
   [SpecialName]
   public static std.locale* CopyLocale(std.locale* target, std.locale* source)
   {
-    // The first word of a locale is shared between copies, so the copy registers itself through kg
-    // to keep the shared part alive.
+    // The first word of a locale is shared between copies, so the copy adds a reference to it to
+    // keep the shared part alive.
     int facet = *(int*)source;
     *(int*)target = facet;
-    kg(facet);
+    AddFacetReference(facet);
     return target;
   }
 
@@ -338,7 +338,7 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
     *(int*)((byte*)target + 24) = 15;
     *(int*)((byte*)target + 20) = 0;
     *((sbyte*)target + 4) = 0;
-    km(target, source, 0u, uint.MaxValue);
+    AssignString(target, source, 0u, uint.MaxValue);
     return target;
   }
 
@@ -390,7 +390,7 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
   public static std.basic_string* AssignString(std.basic_string* text, sbyte* _Ptr)
   {
     uint length = strlen(_Ptr);
-    return km(text, _Ptr, length);
+    return AssignString(text, _Ptr, length);
   }
 
   public static sbyte* StringData(std.basic_string* text)
@@ -431,7 +431,7 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
     *(int*)((byte*)text + 20) = 0;
     *((sbyte*)text + 4) = 0;
     uint length = strlen(_Ptr);
-    km(text, _Ptr, length);
+    AssignString(text, _Ptr, length);
     return text;
   }
 
@@ -534,10 +534,11 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
       return false;
     }
     // Above this count the byte size in 32 bits would overflow, since 63161283 times 68 is just
-    // under four billion, so the length-error path through mc is taken instead.
+    // under four billion, so the length-error path through TextMessageLengthError is taken
+    // instead.
     if (_Capacity > 63161283u)
     {
-      mc(messages);
+      TextMessageLengthError(messages);
     }
     uint size = _Capacity * 68u;
     int buffer = (int)@new(size);
@@ -564,7 +565,7 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
 
   public static void DestroyChannelRange(std.ChannelVector* channels, ChannelPtr* _First, ChannelPtr* _Last)
   {
-    mr(_First, _Last, (std.ChannelAllocator*)channels, default(std._Nonscalar_ptr_iterator_tag));
+    DestroyChannels(_First, _Last, (std.ChannelAllocator*)channels, default(std._Nonscalar_ptr_iterator_tag));
   }
 
   public static void ClearChannelList(std.ChannelVector* channels)
@@ -573,7 +574,7 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
     if (first != 0u)
     {
       int last = *(int*)((byte*)channels + 8);
-      mr((ChannelPtr*)first, (ChannelPtr*)last, (std.ChannelAllocator*)channels, default(std._Nonscalar_ptr_iterator_tag));
+      DestroyChannels((ChannelPtr*)first, (ChannelPtr*)last, (std.ChannelAllocator*)channels, default(std._Nonscalar_ptr_iterator_tag));
       int buffer = *(int*)((byte*)channels + 4);
       delete((void*)buffer);
     }
@@ -592,11 +593,11 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
     {
       return false;
     }
-    // Entries are 8 bytes, so above 536870911 the size would overflow 32 bits; me handles that
-    // case.
+    // Entries are 8 bytes, so above 536870911 the size would overflow 32 bits; UserLengthError
+    // handles that case.
     if (_Capacity > 536870911u)
     {
-      me(users);
+      UserLengthError(users);
     }
     // Each user handle is a pair of pointers, 8 bytes in all; e.g. a capacity of 10 asks for 80
     // bytes.
@@ -614,7 +615,7 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
     if (first != 0u)
     {
       int last = *(int*)((byte*)users + 8);
-      mt((UserPtr*)first, (UserPtr*)last, (std.UserAllocator*)users, default(std._Nonscalar_ptr_iterator_tag));
+      DestroyUsers((UserPtr*)first, (UserPtr*)last, (std.UserAllocator*)users, default(std._Nonscalar_ptr_iterator_tag));
       int buffer = *(int*)((byte*)users + 4);
       delete((void*)buffer);
     }
@@ -690,24 +691,24 @@ public static extern unsafe void lf(teamtalk.textmessage* arg_0);
 
   public static teamtalk.textmessage* UninitializedCopyTextMessages(std.TextMessageVector.const_iterator _First, std.TextMessageVector.const_iterator _Last, teamtalk.textmessage* _Dest, std.TextMessageAllocator* _Al)
   {
-    return mx(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
+    return UninitializedCopyTextMessages(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
   }
 
   public static ChannelPtr* UninitializedCopyChannels(std.ChannelVector.const_iterator _First, std.ChannelVector.const_iterator _Last, ChannelPtr* _Dest, std.ChannelAllocator* _Al)
   {
-    return my(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
+    return UninitializedCopyChannels(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
   }
 
   public static UserPtr* UninitializedCopyUsers(std.UserVector.const_iterator _First, std.UserVector.const_iterator _Last, UserPtr* _Dest, std.UserAllocator* _Al)
   {
-    return mz(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
+    return UninitializedCopyUsers(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
   }
 
   public static void DestroyTextMessages(teamtalk.textmessage* _First, teamtalk.textmessage* _Last, std.TextMessageAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
   {
     while (_First != _Last)
     {
-      lf(_First);
+      DestroyTextMessage(_First);
       // The step of 68 must match the message size used for counting and allocation.
       _First = (teamtalk.textmessage*)((byte*)_First + 68);
     }
