@@ -74,13 +74,13 @@ namespace teamtalk.client
 
 unsafe partial class Module1
 {
-  public static teamtalk.client.ClientNode* CreateClientNode(teamtalk.client.ClientNode* r, ACE_Reactor* reactor, TeamTalkListener* listener)
+  public static teamtalk.client.ClientNode* CreateClientNode(teamtalk.client.ClientNode* node, ACE_Reactor* reactor, TeamTalkListener* listener)
   {
-    *r = new teamtalk.client.ClientNode();
-    r->m_pListener = (TeamTalk*)listener;
+    *node = new teamtalk.client.ClientNode();
+    node->m_pListener = (TeamTalk*)listener;
     // The stand-in's sound devices always open.
-    r->m_bSoundInitialized = true;
-    teamtalk.client.ClientNode.Last = r;
-    return r;
+    node->m_bSoundInitialized = true;
+    teamtalk.client.ClientNode.Last = node;
+    return node;
   }
 }

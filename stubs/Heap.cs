@@ -46,11 +46,11 @@ unsafe partial class Module1
     return (byte*)block + 8;
   }
 
-  public static void delete(void* _M_data)
+  public static void delete(void* memory)
   {
-    if (_M_data != null)
+    if (memory != null)
     {
-      byte* block = (byte*)_M_data - 8;
+      byte* block = (byte*)memory - 8;
       munmap((IntPtr)block, (UIntPtr)(*(ulong*)block));
     }
   }

@@ -8,9 +8,9 @@ using System.Runtime.InteropServices;
 
 unsafe partial class Module1
 {
-  public static HotKey* CreateHotKey(HotKeyListener* _listener)
+  public static HotKey* CreateHotKey(HotKeyListener* listener)
   {
-    return new KeyboardHook(_listener).hotKey;
+    return new KeyboardHook(listener).hotKey;
   }
 
   /// <summary>The hot key object that CreateHotKey made as the index-th one.</summary>
@@ -19,23 +19,22 @@ unsafe partial class Module1
     return KeyboardHook.hotKeys[index].hotKey;
   }
 
-  public static void RegisterHotKey(HotKey* _this, int nHotKeyID, int nVirtKey1, int nVirtKey2, int nVirtKey3, int nVirtKey4, uint nVirtKey5)
+  public static void RegisterHotKey(HotKey* _this, int nHotKeyID, int nCtrl, int nAlt, int nShift, int nWin, uint nVK)
   {
-    // The first four are flags for Ctrl, Alt, Shift and Win; the fifth is the key itself.
-    List<uint> keys = new List<uint> { nVirtKey5 };
-    if (nVirtKey1 != 0)
+    List<uint> keys = new List<uint> { nVK };
+    if (nCtrl != 0)
     {
       keys.Add(0x11);
     }
-    if (nVirtKey2 != 0)
+    if (nAlt != 0)
     {
       keys.Add(0x12);
     }
-    if (nVirtKey3 != 0)
+    if (nShift != 0)
     {
       keys.Add(0x10);
     }
-    if (nVirtKey4 != 0)
+    if (nWin != 0)
     {
       keys.Add(0x5B);
     }

@@ -10,25 +10,25 @@ unsafe partial class Module1
 {
   private static readonly MethodInfo windowProcedure = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
 
-  public static int PostMessageA(HWND__* arg_0, uint arg_1, uint arg_2, int arg_3)
+  public static int PostMessageA(HWND__* hWnd, uint msg, uint wParam, int lParam)
   {
-    Control window = Control.FromHandle((IntPtr)arg_0);
+    Control window = Control.FromHandle((IntPtr)hWnd);
     if (window == null)
     {
       return 0;
     }
-    window.BeginInvoke(WindowMessage(window, arg_0, arg_1, arg_2, arg_3));
+    window.BeginInvoke(WindowMessage(window, hWnd, msg, wParam, lParam));
     return 1;
   }
 
-  public static int SendMessageA(HWND__* arg_0, uint arg_1, uint arg_2, int arg_3)
+  public static int SendMessageA(HWND__* hWnd, uint msg, uint wParam, int lParam)
   {
-    Control window = Control.FromHandle((IntPtr)arg_0);
+    Control window = Control.FromHandle((IntPtr)hWnd);
     if (window == null)
     {
       return 0;
     }
-    return (int)window.Invoke(WindowMessage(window, arg_0, arg_1, arg_2, arg_3));
+    return (int)window.Invoke(WindowMessage(window, hWnd, msg, wParam, lParam));
   }
 
   // The call of the window's WndProc with the message, giving the message's result. The parameters
