@@ -34,7 +34,7 @@ static class Program
 				Print(host, "output", sound.GetOutputDevice(host, i));
 		}
 
-		client.RegisterHotKey(1, true, false, false, false, 0x74);
+		client.RegisterHotKey(1, true, false, false, false, (int)Keys.F5);
 		Console.WriteLine("hot key 1 registered: Ctrl+F5");
 		DateTime end = DateTime.Now.AddSeconds(1);
 		while (DateTime.Now < end)

@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 
 unsafe partial class Module1
 {
@@ -24,19 +25,19 @@ unsafe partial class Module1
     List<uint> keys = new List<uint> { nVK };
     if (nCtrl != 0)
     {
-      keys.Add(0x11);
+      keys.Add((uint)Keys.ControlKey);
     }
     if (nAlt != 0)
     {
-      keys.Add(0x12);
+      keys.Add((uint)Keys.Menu);
     }
     if (nShift != 0)
     {
-      keys.Add(0x10);
+      keys.Add((uint)Keys.ShiftKey);
     }
     if (nWin != 0)
     {
-      keys.Add(0x5B);
+      keys.Add((uint)Keys.LWin);
     }
     KeyboardHook.From(_this).combinations[nHotKeyID] = keys;
   }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Windows.Forms;
 using teamtalkclient;
 using Xunit;
 
@@ -12,21 +13,21 @@ public class HotKeyTests
 			TeamTalkClient client = TeamTalkClient.Instance();
 			List<string> toggles = new List<string>();
 			client.OnHotKeyToggle += (id, active) => toggles.Add(id + " " + active);
-			client.RegisterHotKey(7, true, false, false, false, 0x74);
-			KeyboardHook.KeyDown(0x11);
+			client.RegisterHotKey(7, true, false, false, false, (int)Keys.F5);
+			KeyboardHook.KeyDown((uint)Keys.ControlKey);
 			ClientThread.Pump();
 			Assert.Empty(toggles);
-			KeyboardHook.KeyDown(0x74);
+			KeyboardHook.KeyDown((uint)Keys.F5);
 			ClientThread.Pump();
 			Assert.Equal(new[] { "7 True" }, toggles);
-			KeyboardHook.KeyUp(0x74);
+			KeyboardHook.KeyUp((uint)Keys.F5);
 			ClientThread.Pump();
 			Assert.Equal(new[] { "7 True", "7 False" }, toggles);
 
 			client.UnregisterHotKey(7);
-			KeyboardHook.KeyDown(0x74);
-			KeyboardHook.KeyUp(0x74);
-			KeyboardHook.KeyUp(0x11);
+			KeyboardHook.KeyDown((uint)Keys.F5);
+			KeyboardHook.KeyUp((uint)Keys.F5);
+			KeyboardHook.KeyUp((uint)Keys.ControlKey);
 			ClientThread.Pump();
 			Assert.Equal(new[] { "7 True", "7 False" }, toggles);
 		});
